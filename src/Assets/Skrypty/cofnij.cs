@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class cofnij : MonoBehaviour {
+	public string scena;
+	
+	private void Update () {
+		if(scena != string.Empty && GameObject.FindGameObjectWithTag("menu") == null && Input.GetKeyDown(KeyCode.Escape)) {
+			 gameObject.AddComponent<fadeOut>().nazwa_sceny = scena;
+		}
+	}
+}

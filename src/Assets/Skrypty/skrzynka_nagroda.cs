@@ -1,0 +1,71 @@
+using UnityEngine;
+
+public class skrzynka_nagroda :MonoBehaviour 
+{
+public TextMesh licznik;
+public GameObject miniatura;
+
+private string typ;
+private int wartosc;
+
+
+void Awake()
+{	float v = Random.value;
+	//WALUTA
+	int i = (int)(Random.value * PlayerPrefs.GetInt("bonus_szczescie", 0) + 1.5f);
+	if (v <= 0.33333334f)
+	{
+		typ = "waluta";
+		wartosc = i*250;
+		PlayerPrefs.SetInt("waluta",PlayerPrefs.GetInt("waluta",0)+wartosc);
+		PlayerPrefs.SetInt("podsumowanie_waluta",PlayerPrefs.GetInt("podsumowanie_waluta",0)+wartosc);
+	}
+	//PUNKTY
+	if (v > 0.33333334f && v <= 0.8f)
+	{
+		typ = "punkty";
+		wartosc = i*10000;
+		PlayerPrefs.SetInt("podsumowanie_punkty",PlayerPrefs.GetInt("podsumowanie_punkty",0)+wartosc);
+	}
+	//BOMBY
+	if (v > 0.8f && v <= 0.8666667f)
+	{
+		typ = "bomby";
+		wartosc =  (int)(i/3 + 1f);
+		PlayerPrefs.SetInt("dodatek_bomby_ilosc",PlayerPrefs.GetInt("dodatek_bomby_ilosc",0)+wartosc);
+	}
+	//lacznik
+	if (v > 0.866666675f && v <= 0.93333334f)
+	{
+		typ = "lacznik";
+		wartosc = (int)(i/3 + 1f);
+		PlayerPrefs.SetInt("dodatek_lacznik_ilosc",PlayerPrefs.GetInt("dodatek_lacznik_ilosc",0)+wartosc);
+	}
+	//MNOZNIK
+	if (v > 0.93333334f)
+	{
+		typ = "mnoznik";
+		wartosc = (int)(i/4 + 1f);
+		PlayerPrefs.SetInt("dodatek_mnoznik_ilosc",PlayerPrefs.GetInt("dodatek_mnoznik_ilosc",0)+wartosc);
+	}
+	if(typ =="bomby" || typ == "lacznik" || typ == "mnoznik")
+	{
+		licznik.fontSize = 60;
+		
+		miniatura.transform.localScale = Vector3.one*0.6f;
+		miniatura.transform.position -= Vector3.right*0.2f;
+	}
+	if(typ != null)
+	{
+		licznik.text = wartosc.ToString();
+		miniatura.renderer.material = Resources.Load("miniatury/skrzynki/"+typ) as Material;
+		transform.localPosition += Vector3.left*Mathf.Log10(wartosc)/5f;
+		transform.localScale = Vector3.zero;
+		gameObject.AddComponent<skala>().animuj(Vector3.one,0.5f,true);
+	}
+	else
+	{
+		Destroy(gameObject);
+	}
+}
+}

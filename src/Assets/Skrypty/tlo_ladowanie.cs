@@ -1,0 +1,19 @@
+using UnityEngine;
+
+public class tlo_ladowanie :MonoBehaviour 
+{
+public GameObject tlo_tyl;
+public GameObject slonce;
+public Vector3[] slonce_pozycje;
+
+void Start()
+{
+	aktualizuj();
+}
+public void aktualizuj()
+{
+int rng = PlayerPrefs.GetInt("tlo_aktywny",0);
+tlo_tyl.renderer.material = Resources.Load("tlo/"+rng) as Material;
+slonce.transform.position = slonce_pozycje[rng]-Vector3.forward*3;
+}
+}

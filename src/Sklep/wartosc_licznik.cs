@@ -1,0 +1,34 @@
+using UnityEngine;
+
+public class wartosc_licznik : MonoBehaviour {
+	public TextMesh cena;
+	public GameObject moneta;
+	public TextMesh zakupiony;
+	private Vector3 polozenie_poczatkowe = Vector3.zero;
+
+// Aktualizacja wyswietlania
+	public void aktualizuj (int wartosc, string tekst = "") {
+		if (polozenie_poczatkowe == Vector3.zero) {
+			polozenie_poczatkowe = transform.localPosition;
+		}
+		else {
+			transform.localPosition = polozenie_poczatkowe;
+		}
+		
+		if (tekst == string.Empty) {
+			cena.gameObject.renderer.enabled = true;
+			moneta.renderer.enabled = true;
+			zakupiony.renderer.enabled = false;
+			cena.text = wartosc.ToString();
+			transform.localPosition += Vector3.left*transform.localScale.x*(Mathf.Log10(wartosc)/1.0f - 3)/8;
+		}
+		else {
+			zakupiony.text = tekst;
+			cena.gameObject.renderer.enabled = false;
+			moneta.renderer.enabled = false;
+			zakupiony.gameObject.renderer.enabled = true;
+		}
+		
+		tekst = string.Empty;
+	}
+}

@@ -1,0 +1,20 @@
+using UnityEngine;
+
+public class generator_klucza : MonoBehaviour {
+	public GameObject klucz;
+	
+	public void generuj (Transform skrzynka) {
+		GameObject klucze = Instantiate(klucz) as GameObject;
+		klucze.transform.position = transform.position;
+		
+		// Uruchomienie obiektu skrzyni
+		(klucze.GetComponent("klucz") as klucz).animuj(skrzynka);
+		
+		// Zwiekszenie postepu osiagniecia
+		var zarzadca = new osiagniecie_zarzadzaj();
+		zarzadca.dodaj_postep("klucze5", 0.2f);
+		zarzadca.dodaj_postep("klucze10", 0.1f);
+		zarzadca.dodaj_postep("klucze20", 0.05f);
+		
+	}
+}
