@@ -43,10 +43,7 @@ public static class poziom_gra {
 		mo.cena = licznik(komunikat);
 		GameObject przycisk = obiekt("przycisk_odrodzenie", komunikat);
 		przycisk.AddComponent<BoxCollider>();
-		pasek_ladowania pasek = obiekt("pasek", przycisk).AddComponent<pasek_ladowania>();
-		pasek.pelny = obiekt("pelny", pasek.gameObject);
-		pasek.pusty = obiekt("pusty", pasek.gameObject);
-		przycisk.AddComponent<przycisk_odrodzenie>().pasek = pasek;
+		przycisk.AddComponent<przycisk_odrodzenie>().pasek = pasek(przycisk);
 
 		// Menu pauzy z przyciskami
 		GameObject pauza = menu("menu_pauza", true);
@@ -119,6 +116,14 @@ public static class poziom_gra {
 		w.auto_poczatek = auto_poczatek;
 		w.auto_koniec = false;
 		return m;
+	}
+
+	// Pasek ładowania: część pełna i pusta
+	public static pasek_ladowania pasek(GameObject rodzic) {
+		pasek_ladowania p = obiekt("pasek", rodzic).AddComponent<pasek_ladowania>();
+		p.pelny = obiekt("pelny", p.gameObject);
+		p.pusty = obiekt("pusty", p.gameObject);
+		return p;
 	}
 
 	// Cena z monetą i napisem "kupiony"

@@ -4,7 +4,7 @@ public class osiagniecie_pobicie : MonoBehaviour {
 	
 	void Awake () {
 		int punkty_tej = PlayerPrefs.GetInt("podsumowanie_punkty", 0);
-		int punkty_inna = PlayerPrefs.GetInt("statystyki_rekord", 0);
+		int punkty_inna = PlayerPrefs.GetInt("statystyka_rekord", 0);
 
 		if(punkty_tej > punkty_inna){
 			osiagniecie_zarzadzaj zarzadzanie = new osiagniecie_zarzadzaj ();
