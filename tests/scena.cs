@@ -10,6 +10,8 @@ public static class scena {
 			if (f.FieldType == typeof(GameObject)) f.SetValue(s, poziom_gra.obiekt(f.Name, g));
 			if (f.FieldType == typeof(TextMesh)) f.SetValue(s, poziom_gra.obiekt(f.Name, g).AddComponent<TextMesh>());
 			if (f.FieldType == typeof(wartosc_licznik)) f.SetValue(s, poziom_gra.licznik(g));
+			if (f.FieldType == typeof(pasek_ladowania)) f.SetValue(s, poziom_gra.pasek(g));
+			if (f.FieldType == typeof(ParticleSystem)) f.SetValue(s, poziom_gra.obiekt(f.Name, g).AddComponent<ParticleSystem>());
 		}
 		return s;
 	}

@@ -335,6 +335,8 @@ namespace UnityEngine {
 		public static void SetFloat(string key, float value) { wartosci[key] = value; }
 		public static void SetString(string key, string value) { wartosci[key] = value; }
 		public static void DeleteAll() { wartosci.Clear(); }
+		// Dla gospodarza: odczyt zapisanego tekstu
+		public static string odczytaj_tekst(string key) { object v; return wartosci.TryGetValue(key, out v) ? v as string : null; }
 	}
 
 	public class GUIStyle {
