@@ -1,8 +1,8 @@
 using UnityEngine;
 
-// Obiekt sceny ze skryptem; jego pola obiektów, tekstów i cen dostają dzieci o nazwach pól
+// Obiekt sceny ze skryptem i znacznikiem; jego pola obiektów, tekstów, cen, pasków i cząsteczek dostają dzieci o nazwach pól
 public static class scena {
-	public static T obiekt<T>(string nazwa, GameObject rodzic = null, string znacznik = "aktualizacja") where T : Component {
+	public static T obiekt<T>(string nazwa, GameObject rodzic = null, string znacznik = "Untagged") where T : Component {
 		GameObject g = poziom_gra.obiekt(nazwa, rodzic);
 		g.znacznik = znacznik;
 		T s = g.AddComponent<T>();

@@ -6,7 +6,7 @@ public class sklep_testy {
 	public sklep_testy() { Gospodarz.reset(); }
 
 	static T pozycja<T>(string nazwa) where T : Component {
-		T p = scena.obiekt<T>(nazwa);
+		T p = scena.obiekt<T>(nazwa, null, "aktualizacja");
 		scena.przycisk(p.transform.GetChild(1).gameObject);
 		return p;
 	}
@@ -23,7 +23,7 @@ public class sklep_testy {
 			u.cena = new[] { 100, 200, 300, 400, 500 };
 			u.pasek = new GameObject("pasek").AddComponent<sklep_pasek>();
 			for (int i = 0; i < 5; i++) u.pasek.tablica[i] = poziom_gra.obiekt("kreska", u.pasek.gameObject);
-			scena.obiekt<osiagniecie_upgrade>("osiagniecia");
+			scena.obiekt<osiagniecie_upgrade>("osiagniecia", null, "aktualizacja");
 		});
 		Gospodarz.klatka();
 		kup(u);
@@ -128,9 +128,9 @@ public class sklep_testy {
 			tlo = pozycja<sklep_tlo>("tlo");
 			tlo.id = 5;
 			tlo.cena = 1000;
-			ladowanie = scena.obiekt<tlo_ladowanie>("tlo_ladowanie");
+			ladowanie = scena.obiekt<tlo_ladowanie>("tlo_ladowanie", null, "aktualizacja");
 			ladowanie.slonce_pozycje = new Vector3[6];
-			scena.obiekt<osiagniecie_galeria>("galeria");
+			scena.obiekt<osiagniecie_galeria>("galeria", null, "aktualizacja");
 		});
 		Gospodarz.klatka();
 		kup(tlo);
