@@ -11,24 +11,14 @@ public class podsumowanie_testy {
 		PlayerPrefs.SetInt("statystyka_rekord", 3000);
 	}
 
-	static TextMesh tekst(string nazwa) { return poziom_gra.obiekt(nazwa, null).AddComponent<TextMesh>(); }
-
 	// Obiekty sceny "podsumowanie"
 	void buduj() {
 		Gospodarz.buduj(() => {
-			punkty = new GameObject("punkty").AddComponent<podsumowanie_punkty>();
-			punkty.punkty_napis = poziom_gra.licznik(punkty.gameObject);
-			punkty.pasek = poziom_gra.pasek(punkty.gameObject);
-			punkty.rekord_powiadomienie = poziom_gra.obiekt("rekord", punkty.gameObject);
+			punkty = scena.obiekt<podsumowanie_punkty>("punkty");
 			punkty.rekord_particle = Gospodarz.prefab("fajerwerk");
 			punkty.rekord_particle.AddComponent<particle_dzwiek>().zrodlo = punkty.rekord_particle.AddComponent<AudioSource>();
 			punkty.rekord_particle.AddComponent<czasowe_usuwanie>().czas = 2;
-			statystyki = new GameObject("statystyki").AddComponent<podsumowanie_statystyki>();
-			statystyki.waluta = tekst("waluta");
-			statystyki.babelki = tekst("babelki");
-			statystyki.klucze = tekst("klucze");
-			statystyki.czas_gry = tekst("czas_gry");
-			statystyki.mnoznik = tekst("mnoznik");
+			statystyki = scena.obiekt<podsumowanie_statystyki>("statystyki");
 			GameObject o = new GameObject("osiagniecia");
 			o.AddComponent<statystyki_zapis>();
 			o.AddComponent<osiagniecie_czas>();

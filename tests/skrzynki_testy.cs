@@ -15,10 +15,7 @@ public class skrzynki_testy {
 			klucz.AddComponent<klucz>();
 			pasek_kluczy pasek = new GameObject("pasek_kluczy").AddComponent<pasek_kluczy>();
 			pasek.klucz = klucz;
-			GameObject nagroda = Gospodarz.prefab("nagroda");
-			skrzynka_nagroda n = nagroda.AddComponent<skrzynka_nagroda>();
-			n.licznik = poziom_gra.obiekt("licznik", nagroda).AddComponent<TextMesh>();
-			n.miniatura = poziom_gra.obiekt("miniatura", nagroda);
+			GameObject nagroda = scena.obiekt<skrzynka_nagroda>("nagroda", Gospodarz.prefab("nagrody")).gameObject;
 			m = new GameObject("skrzynki").AddComponent<skrzynki_mechanika>();
 			m.pasek_kluczy = pasek;
 			m.klucz = klucz;
