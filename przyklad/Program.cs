@@ -54,6 +54,7 @@ public static class Program {
 				if (b.aktywny && b.typ[barwa]) kandydaci.Add(b);
 			}
 			foreach (babelek start in kandydaci) {
+				if (!trafiony(start)) continue;
 				List<babelek> ciag = new List<babelek> { start };
 				while (ciag.Count < 8) {
 					babelek nastepny = null;
@@ -69,5 +70,13 @@ public static class Program {
 			}
 		}
 		return najlepszy;
+	}
+
+	// Czy promień spod punktu ekranu bąbelka trafia ten bąbelek, jak w klikniecie
+	static bool trafiony(babelek b) {
+		Camera kamera = Camera.main;
+		RaycastHit hit;
+		Ray ray = kamera.ScreenPointToRay(b.transform.position - kamera.transform.position);
+		return Physics.Raycast(ray, out hit) && hit.transform == b.transform;
 	}
 }

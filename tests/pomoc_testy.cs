@@ -27,7 +27,7 @@ public class pomoc_testy {
 		var widziane = new HashSet<Transform>();
 		var barwy = new List<string>();
 		menu_podpowiedz podpowiedz = null;
-		for (int i = 0; i < 312; i++) {
+		for (int i = 0; i < 332; i++) {
 			Gospodarz.klatka(0.1f);
 			podpowiedz = podpowiedz ?? (menu_podpowiedz)Object.FindObjectOfType(typeof(menu_podpowiedz));
 			foreach (Transform t in gen.transform)
@@ -36,7 +36,7 @@ public class pomoc_testy {
 					barwy.Add((b.typ[0] ? "r" : "") + (b.typ[1] ? "g" : "") + (b.typ[2] ? "b" : "") + (b.bonus ? "+" : "") + (b.klucz ? "k" : ""));
 				}
 		}
-		Assert.Equal(new[] { "r", "r", "r", "", "rg+", "rgbk" }, barwy);
+		Assert.Equal(new[] { "r", "r", "r", "", "r", "r", "rg+", "g", "g", "rgbk" }, barwy);
 		Assert.Equal("Touch three bubbles of one colour, one after another.", podpowiedz.opis.text);
 
 		// Po planie generator tworzy bąbelki jak zwykle
