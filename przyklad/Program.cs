@@ -74,9 +74,8 @@ public static class Program {
 
 	// Czy promień spod punktu ekranu bąbelka trafia ten bąbelek, jak w klikniecie
 	static bool trafiony(babelek b) {
-		Camera kamera = Camera.main;
 		RaycastHit hit;
-		Ray ray = kamera.ScreenPointToRay(b.transform.position - kamera.transform.position);
+		Ray ray = Camera.main.ScreenPointToRay(Gospodarz.ekran(b.transform.position));
 		return Physics.Raycast(ray, out hit) && hit.transform == b.transform;
 	}
 }

@@ -219,7 +219,8 @@ namespace UnityEngine {
 
 		public static void nacisnij(KeyCode klawisz) { Input.klawisze.Add(klawisz); }
 
-		static Vector3 ekran(Vector3 swiat) {
+		// Punkt ekranu nad punktem świata
+		public static Vector3 ekran(Vector3 swiat) {
 			Camera c = Camera.main;
 			Vector3 p = c == null ? swiat : swiat - c.transform.position;
 			return new Vector3(p.x, p.y, 0);
