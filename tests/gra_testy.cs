@@ -16,6 +16,14 @@ public class gra_testy : runda {
 	}
 
 	[Fact]
+	public void ciag_myszka_bez_ekranu_dotykowego() {
+		Gospodarz.ekran_dotykowy = false;
+		Gospodarz.klatka();
+		Program.lacz(czerwony(0), czerwony(1), czerwony(2));
+		Assert.Equal(150, gen.wyswietlacz_punkty.wartosc);
+	}
+
+	[Fact]
 	public void ciag_dwoch_nic_nie_daje() {
 		Gospodarz.klatka();
 		babelek[] ciag = { czerwony(0), czerwony(1) };

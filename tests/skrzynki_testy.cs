@@ -75,6 +75,26 @@ public class skrzynki_testy {
 	}
 
 	[Fact]
+	public void za_ostatnie_monety_klucz_a_potem_podsumowanie() {
+		PlayerPrefs.SetInt("waluta", 2500);
+		buduj();
+		Gospodarz.dotknij(m.tablica[0].gameObject);
+		Gospodarz.dotknij(m.tablica[1].gameObject);
+		Assert.Equal(500, PlayerPrefs.GetInt("waluta"));
+		runda.czekaj(4.5f);
+		Assert.Equal("podsumowanie", Application.loadedLevelName);
+	}
+
+	[Fact]
+	public void ostatnia_skrzynia_laduje_podsumowanie_raz() {
+		PlayerPrefs.SetInt("podsumowanie_klucze", 6);
+		buduj();
+		foreach (skrzynka s in m.tablica) Gospodarz.dotknij(s.gameObject);
+		runda.czekaj(4.1f);
+		Assert.Single(m.gameObject.GetComponents(typeof(fadeOut)));
+	}
+
+	[Fact]
 	public void bez_kluczy_i_monet_od_razu_podsumowanie() {
 		buduj();
 		Assert.Equal("podsumowanie", Application.loadedLevelName);

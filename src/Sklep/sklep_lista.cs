@@ -9,7 +9,7 @@ public class sklep_lista : MonoBehaviour {
 				menu.wyjscie();
 				menu = null;
 			}
-			else {
+			else if (GetComponent<fadeOut>() == null) {
 				gameObject.AddComponent<fadeOut>().nazwa_sceny = "menu";
 			}
 		}

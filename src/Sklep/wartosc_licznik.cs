@@ -4,15 +4,15 @@ public class wartosc_licznik : MonoBehaviour {
 	public TextMesh cena;
 	public GameObject moneta;
 	public TextMesh zakupiony;
-	private Vector3 polozenie_poczatkowe = Vector3.zero;
+	private Vector3? polozenie_poczatkowe = null;
 
 // Aktualizacja wyswietlania
 	public void aktualizuj (int wartosc, string tekst = "") {
-		if (polozenie_poczatkowe == Vector3.zero) {
+		if (polozenie_poczatkowe == null) {
 			polozenie_poczatkowe = transform.localPosition;
 		}
 		else {
-			transform.localPosition = polozenie_poczatkowe;
+			transform.localPosition = polozenie_poczatkowe.Value;
 		}
 		
 		if (tekst == string.Empty) {

@@ -31,6 +31,8 @@ namespace UnityEngine {
 		public static bool zakonczony;
 		// Wyjątki skryptów (Unity je wypisuje i gra dalej)
 		public static List<Exception> bledy = new List<Exception>();
+		// Urządzenie z ekranem dotykowym (bez niego tylko mysz, bez dotyków)
+		public static bool ekran_dotykowy = true;
 
 		// Obiekty tworzone w budowie dostają pola i znaczniki, potem wszystkie się budzą (Awake)
 		public static void buduj(Action budowa) {
@@ -240,6 +242,7 @@ namespace UnityEngine {
 			Time.time = Time.timeSinceLevelLoad = 0;
 			Time.timeScale = 1;
 			Input.przycisk = false;
+			ekran_dotykowy = true;
 			Input.klawisze.Clear();
 			PlayerPrefs.DeleteAll();
 		}
@@ -272,8 +275,8 @@ namespace UnityEngine {
 		public static bool GetMouseButtonDown(int button) { return button == 0 && wcisniecie; }
 		public static bool GetMouseButtonUp(int button) { return button == 0 && puszczenie; }
 		public static bool GetKeyDown(KeyCode key) { return klawisze.Contains(key); }
-		public static int touchCount { get { return przycisk ? 1 : 0; } }
-		public static Touch[] touches { get { return przycisk ? new[] { GetTouch(0) } : new Touch[0]; } }
+		public static int touchCount { get { return przycisk && Gospodarz.ekran_dotykowy ? 1 : 0; } }
+		public static Touch[] touches { get { return przycisk && Gospodarz.ekran_dotykowy ? new[] { GetTouch(0) } : new Touch[0]; } }
 		public static Touch GetTouch(int index) {
 			return new Touch { _faza = poczatek_dotyku ? TouchPhase.Began : (TouchPhase)2, _pozycja = new Vector2(pozycja.x, pozycja.y) };
 		}

@@ -155,7 +155,7 @@ public class generator : MonoBehaviour {
 	}
 	
 	private void akcja_update() {
-		if (Input.GetMouseButton(0) == false || Input.touches.Length <= 0) {
+		if (Input.GetMouseButton(0) == false && Input.touches.Length <= 0) {
 			if(babelki.Count > 0) { sumuj_babelki(); }
 		}
 	}

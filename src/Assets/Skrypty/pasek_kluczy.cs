@@ -37,7 +37,7 @@ public void przelacz(Transform skrzynka)
 	ilosc_kluczy_uzytych ++;
 	ilosc_kluczy_pozostalych = ilosc_kluczy - ilosc_kluczy_uzytych;
 	//przewijam w lewo o 1/2
-	nowa_pozycja = transform.position + Vector3.left/2*1.25f;
+	nowa_pozycja = nowa_pozycja + Vector3.left/2*1.25f;
 }
 
 }

@@ -63,7 +63,7 @@ public void otwieranie(skrzynka s)
 		pasek_kluczy.ilosc_kluczy_pozostalych = -1;
 	}
 	//jesli nie macie nic
-	if(pasek_kluczy.ilosc_kluczy_pozostalych==0)
+	if(pasek_kluczy.ilosc_kluczy_pozostalych<=0)
 	{
 		if(PlayerPrefs.GetInt("waluta",0)>=cena_klucza)
 		{
@@ -75,6 +75,7 @@ public void otwieranie(skrzynka s)
 		else
 		{
 			//zaladuj podsumowanie
+			StopCoroutine("laduj_podsumowanie");
 			StartCoroutine("laduj_podsumowanie");
 		}
 	}
@@ -87,6 +88,7 @@ public void otwieranie(skrzynka s)
 	if(!stan)
 	{
 		//LOAD LOAD LOAD
+		StopCoroutine("laduj_podsumowanie");
 		StartCoroutine("laduj_podsumowanie");
 	}
 			

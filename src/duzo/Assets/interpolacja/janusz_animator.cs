@@ -92,7 +92,7 @@ public class skala : MonoBehaviour
 			if((component as skala) != this) Destroy(component);
 		}
 		
-		Destroy (this, czas_trwania * 4f);
+		Destroy (this, interpolacja ? czas_trwania * 4f : czas_trwania);
 	}
 	
 	void Update() 

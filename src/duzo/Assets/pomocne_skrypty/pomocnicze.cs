@@ -54,7 +54,7 @@ public class dynamiczna_wydajnosc : MonoBehaviour
 		
 		while(true)
 		{
-			if(1/Time.smoothDeltaTime < 35)
+			if(1/Time.smoothDeltaTime < 35 && slonce != null)
 			{
 				slonce.GetComponent<slonce>().enabled = false;
 				Destroy(slonce);

@@ -16,6 +16,7 @@ public class babelek : MonoBehaviour
 		
 	public bool[] typ = new bool[3];
 	public bool aktywny = true;
+	private static System.Random losowanie = new System.Random();
 	
 	void LateUpdate() 
 	{
@@ -32,7 +33,7 @@ public class babelek : MonoBehaviour
 		
 	public void losuj_material() 
 	{
-		System.Random random = new System.Random();
+		System.Random random = losowanie;
 		
 		if(klucz)
 		{
