@@ -276,7 +276,7 @@ namespace UnityEngine {
 		public static bool GetMouseButtonUp(int button) { return button == 0 && puszczenie; }
 		public static bool GetKeyDown(KeyCode key) { return klawisze.Contains(key); }
 		public static int touchCount { get { return przycisk && Gospodarz.ekran_dotykowy ? 1 : 0; } }
-		public static Touch[] touches { get { return przycisk && Gospodarz.ekran_dotykowy ? new[] { GetTouch(0) } : new Touch[0]; } }
+		public static Touch[] touches { get { return touchCount > 0 ? new[] { GetTouch(0) } : new Touch[0]; } }
 		public static Touch GetTouch(int index) {
 			return new Touch { _faza = poczatek_dotyku ? TouchPhase.Began : (TouchPhase)2, _pozycja = new Vector2(pozycja.x, pozycja.y) };
 		}
