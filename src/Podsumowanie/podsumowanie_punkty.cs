@@ -22,10 +22,10 @@ public class podsumowanie_punkty : MonoBehaviour {
 		
 		rekord_powiadomienie.transform.localScale = Vector3.zero;
 		animacja = true;
-		yield return new WaitForSeconds((float)punkty/(float)rekord*czas_trwania);
+		yield return new WaitForSeconds((float)punkty/rekord*czas_trwania);
 		animacja = false;
 		punkty_napis.aktualizuj(punkty);
-		pasek.aktualizuj((float)punkty/(float)rekord);
+		pasek.aktualizuj((float)punkty/rekord);
 		
 		int ilosc_fajerwerkow = 4 + (int)(Random.value*2 + 0.5f);
 		if (punkty == rekord) { // nowy rekord
@@ -44,7 +44,7 @@ public class podsumowanie_punkty : MonoBehaviour {
 		if (animacja) {
 			punkty_wskaznik += (int)(rekord*Time.deltaTime/czas_trwania);
 			punkty_napis.aktualizuj(punkty_wskaznik);
-			pasek.aktualizuj((float)punkty_wskaznik/(float)rekord);
+			pasek.aktualizuj((float)punkty_wskaznik/rekord);
 		}
 	}
 }

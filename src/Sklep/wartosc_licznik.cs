@@ -20,7 +20,7 @@ public class wartosc_licznik : MonoBehaviour {
 			moneta.renderer.enabled = true;
 			zakupiony.renderer.enabled = false;
 			cena.text = wartosc.ToString();
-			transform.localPosition += Vector3.left*transform.localScale.x*(Mathf.Log10(wartosc)/1.0f - 3)/8;
+			transform.localPosition += Vector3.left*transform.localScale.x*(Mathf.Log10(wartosc) - 3)/8;
 		}
 		else {
 			zakupiony.text = tekst;

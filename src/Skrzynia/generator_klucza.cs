@@ -8,7 +8,7 @@ public class generator_klucza : MonoBehaviour {
 		klucze.transform.position = transform.position;
 		
 		// Uruchomienie obiektu skrzyni
-		(klucze.GetComponent("klucz") as klucz).animuj(skrzynka);
+		klucze.GetComponent<klucz>().animuj(skrzynka);
 		
 		// Zwiekszenie postepu osiagniecia
 		var zarzadca = new osiagniecie_zarzadzaj();

@@ -139,7 +139,6 @@ namespace UnityEngine {
 		}
 
 		public T GetComponent<T>() where T : Component { return (T)GetComponent(typeof(T)); }
-		public Component GetComponent(string type) { return GetComponent(Gospodarz.typ(type)); }
 		Component GetComponent(Type t) {
 			foreach (Component k in komponenty) if (t.IsInstanceOfType(k) && !k.zniszczony) return k;
 			return null;

@@ -92,8 +92,8 @@ public class generator : MonoBehaviour {
 	#region Metody 'tworzenie'
 	private void tworzenie_start() {
 		mnoznik = 10;
-		czestosc = 1.75f + ((float) (PlayerPrefs.GetInt("bonus_szybkosc", 0) / 5f) * .25f);
-		czestosc_mnoznik = 0.9955f + ((float) (PlayerPrefs.GetInt("bonus_szybkosc", 0) / 5f) * .0015f);
+		czestosc = 1.75f + ((PlayerPrefs.GetInt("bonus_szybkosc", 0) / 5f) * .25f);
+		czestosc_mnoznik = 0.9955f + ((PlayerPrefs.GetInt("bonus_szybkosc", 0) / 5f) * .0015f);
 		
 		bonus_czestosc = 35 - 3 * PlayerPrefs.GetInt("bonus_czestosc", 0);
 		klucz_czestosc = 300 - (20 * PlayerPrefs.GetInt("bonus_czestosc", 0));
@@ -187,7 +187,7 @@ public class generator : MonoBehaviour {
 				l.meta = b.transform;
 			}
 			
-			l = (Instantiate(lacznik, Vector3.forward * 100, Quaternion.identity) as GameObject).GetComponent("lacznik") as lacznik;
+			l = (Instantiate(lacznik, Vector3.forward * 100, Quaternion.identity) as GameObject).GetComponent<lacznik>();
 			l.start = b.transform;
 			l.typ = kolor;
 			l.max_dlugosc = lacznik_max;
@@ -367,7 +367,7 @@ public class generator : MonoBehaviour {
 	}
 	
 	private void bonus_mnoznik() {
-		punkty += (int) ((float) punkty * (float) PlayerPrefs.GetInt("bonus_mnoznik", 0) / 10);
+		punkty += (int) ((float) punkty * PlayerPrefs.GetInt("bonus_mnoznik", 0) / 10);
 	}
 	
 	private void odrodzenie_akcja() {

@@ -31,21 +31,21 @@ void Awake()
 	if (v > 0.8f && v <= 0.8666667f)
 	{
 		typ = "bomby";
-		wartosc =  (int)(i/3 + 1f);
+		wartosc =  i/3 + 1;
 		PlayerPrefs.SetInt("dodatek_bomby_ilosc",PlayerPrefs.GetInt("dodatek_bomby_ilosc",0)+wartosc);
 	}
 	//lacznik
 	if (v > 0.866666675f && v <= 0.93333334f)
 	{
 		typ = "lacznik";
-		wartosc = (int)(i/3 + 1f);
+		wartosc = i/3 + 1;
 		PlayerPrefs.SetInt("dodatek_lacznik_ilosc",PlayerPrefs.GetInt("dodatek_lacznik_ilosc",0)+wartosc);
 	}
 	//MNOZNIK
 	if (v > 0.93333334f)
 	{
 		typ = "mnoznik";
-		wartosc = (int)(i/4 + 1f);
+		wartosc = i/4 + 1;
 		PlayerPrefs.SetInt("dodatek_mnoznik_ilosc",PlayerPrefs.GetInt("dodatek_mnoznik_ilosc",0)+wartosc);
 	}
 	if(typ =="bomby" || typ == "lacznik" || typ == "mnoznik")

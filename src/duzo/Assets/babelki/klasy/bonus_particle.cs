@@ -8,6 +8,6 @@ public class bonus_particle : MonoBehaviour
 
 	void Start() 
 	{
-		particle.renderer.material.SetColor("_TintColor", new Color32((byte)(typ[0] ? 255 : 0), (byte)(typ[1] ? 255 : 0), (byte)(typ[2] ? 255 : 0), (byte)(48 * 2)));
+		particle.renderer.material.SetColor("_TintColor", new Color32((byte)(typ[0] ? 255 : 0), (byte)(typ[1] ? 255 : 0), (byte)(typ[2] ? 255 : 0), 96));
 	}
 }
