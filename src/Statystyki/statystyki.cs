@@ -16,33 +16,28 @@ public class statystyki : MonoBehaviour {
 
 // Ustawienie wartosci
 	void aktualizuj() {
-		int ilosc, odrodzenia2, rekord2, czas, mnoznik2, waluta2, ilosc_osiagniec;
-		int ilosc2, procent;
+		int czas, ilosc_osiagniec;
+		int zdobyte, procent;
 
-		ilosc = PlayerPrefs.GetInt("statystyka_ilosc_gier", 0);
-		ilosc_gier.text = ilosc.ToString();
+		ilosc_gier.text = PlayerPrefs.GetInt("statystyka_ilosc_gier", 0).ToString();
 		
 		czas = (int)PlayerPrefs.GetFloat("statystyka_czas_gry", 0);
 		czas_grania.text = (czas/3600).ToString()+"h "+((czas%3600)/60).ToString()+"m "+(czas%60).ToString()+"s";
 		
-		odrodzenia2 = PlayerPrefs.GetInt("statystyka_odrodzenia", 0);
-		odrodzenia.text = odrodzenia2.ToString();
+		odrodzenia.text = PlayerPrefs.GetInt("statystyka_odrodzenia", 0).ToString();
 		
-		rekord2 = PlayerPrefs.GetInt("statystyka_rekord", 0);
-		rekord.text = rekord2.ToString();
+		rekord.text = PlayerPrefs.GetInt("statystyka_rekord", 0).ToString();
 		
-		mnoznik2 = PlayerPrefs.GetInt("statystyka_mnoznik", 0);
-		mnoznik.text = mnoznik2.ToString();
+		mnoznik.text = PlayerPrefs.GetInt("statystyka_mnoznik", 0).ToString();
 		
-		waluta2 = PlayerPrefs.GetInt("statystyka_waluta", 0);
-		waluta.text = waluta2.ToString();
+		waluta.text = PlayerPrefs.GetInt("statystyka_waluta", 0).ToString();
 		
 		babelki.text = PlayerPrefs.GetInt("statystyka_babelki", 0).ToString();
 		
 		ilosc_osiagniec = PlayerPrefs.GetInt("statystyka_osiagniecia_ilosc", 1);
-		ilosc2 = PlayerPrefs.GetInt("statystyka_osiagniecia_zdobyte", 0);
-		procent = (100*ilosc2)/ilosc_osiagniec;
+		zdobyte = PlayerPrefs.GetInt("statystyka_osiagniecia_zdobyte", 0);
+		procent = (100*zdobyte)/ilosc_osiagniec;
 		
-		osiagniecia.text = ilosc2.ToString()+"/"+ilosc_osiagniec.ToString()+" ("+procent.ToString()+"%)";
+		osiagniecia.text = zdobyte.ToString()+"/"+ilosc_osiagniec.ToString()+" ("+procent.ToString()+"%)";
 	}
 }

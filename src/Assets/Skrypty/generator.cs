@@ -382,7 +382,7 @@ public class generator : MonoBehaviour {
 	
 	public void odrodzenie_babelki() {
 		foreach (Transform babelek in transform) {
-			babelek.GetComponent<babelek>().animuj_babelek(false, false);;
+			babelek.GetComponent<babelek>().animuj_babelek(false, false);
 		}
 		foreach (lacznik l in laczniki) {
 			l.animuj_lacznik(false);

@@ -46,8 +46,6 @@ public class osiagniecia_lista : MonoBehaviour {
 	}
 
 	void sortuj_osiagniecia(){
-		osiagniecie_osiagniecia osiagniecia = new osiagniecie_osiagniecia ();
-		osiagniecie_skarbonka skarbonka = new osiagniecie_skarbonka ();
 		osiagniecia_wczytywanie wczytywanie = new osiagniecia_wczytywanie ();
 
 		string[][] lista = wczytywanie.wczytaj_liste_osiagniec ();

@@ -4,8 +4,6 @@ using System;
 public class osiagniecia_sortowanie : MonoBehaviour {
 
 	void Awake () {
-		osiagniecie_osiagniecia osiagniecia = new osiagniecie_osiagniecia ();
-		osiagniecie_skarbonka skarbonka = new osiagniecie_skarbonka ();
 		osiagniecia_wczytywanie wczytywanie = new osiagniecia_wczytywanie ();
 
 		string[][] lista = wczytywanie.wczytaj_liste_osiagniec ();

@@ -33,8 +33,6 @@ public class babelek : MonoBehaviour
 		
 	public void losuj_material() 
 	{
-		System.Random random = losowanie;
-		
 		if(klucz)
 		{
 			kolor = 5f/6;
@@ -45,7 +43,7 @@ public class babelek : MonoBehaviour
 			float wynik_max = 0;
 			float wynik = 0;
 			
-			wynik = (float)random.NextDouble();
+			wynik = (float)losowanie.NextDouble();
 			
 			if(PlayerPrefs.GetInt("bonus_waluta", 0) != 0 && wynik > wynik_max)
 			{
@@ -53,7 +51,7 @@ public class babelek : MonoBehaviour
 				kolor = 7f/12;
 			}
 			
-			wynik = (float)random.NextDouble();
+			wynik = (float)losowanie.NextDouble();
 			
 			if(PlayerPrefs.GetInt("bonus_babelki", 0) != 0 && wynik > wynik_max)
 			{
@@ -61,7 +59,7 @@ public class babelek : MonoBehaviour
 				kolor = 2f/3;
 			}
 			
-			wynik = (float)random.NextDouble();
+			wynik = (float)losowanie.NextDouble();
 			
 			if(PlayerPrefs.GetInt("bonus_czas", 0) != 0 && wynik > wynik_max)
 			{
@@ -69,7 +67,7 @@ public class babelek : MonoBehaviour
 				kolor = 3f/4;
 			}
 			
-			wynik = (float)random.NextDouble() * 0.85f;
+			wynik = (float)losowanie.NextDouble() * 0.85f;
 			
 			if(PlayerPrefs.GetInt("bonus_mnoznik", 0) != 0 && wynik > wynik_max)
 			{
@@ -80,18 +78,18 @@ public class babelek : MonoBehaviour
 			if(wynik_max == 0)
 			{
 				bonus = false;
-				kolor = (float)random.NextDouble();
+				kolor = (float)losowanie.NextDouble();
 			}
 		}
 		
 		else if(PlayerPrefs.GetInt("dodatek_bomby", 0) == 1)
 		{
-			kolor = (float)random.NextDouble() * 10f / 12f;
+			kolor = (float)losowanie.NextDouble() * 10f / 12f;
 		}
 		
 		else
 		{
-			kolor = (float)random.NextDouble();
+			kolor = (float)losowanie.NextDouble();
 		}
 		
 		typ[0] = false;
