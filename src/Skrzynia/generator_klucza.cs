@@ -4,11 +4,11 @@ public class generator_klucza : MonoBehaviour {
 	public GameObject klucz;
 	
 	public void generuj (Transform skrzynka) {
-		GameObject klucze = Instantiate(klucz) as GameObject;
-		klucze.transform.position = transform.position;
+		GameObject nowy_klucz = Instantiate(klucz) as GameObject;
+		nowy_klucz.transform.position = transform.position;
 		
-		// Uruchomienie obiektu skrzyni
-		klucze.GetComponent<klucz>().animuj(skrzynka);
+		// Uruchomienie animacji klucza do skrzyni
+		nowy_klucz.GetComponent<klucz>().animuj(skrzynka);
 		
 		// Zwiekszenie postepu osiagniecia
 		var zarzadca = new osiagniecie_zarzadzaj();

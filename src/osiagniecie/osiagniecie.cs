@@ -32,7 +32,7 @@ public class osiagniecie : MonoBehaviour {
 		particle_monety.Stop();
 	}
 
-// Upozentkowanie uzycia przycisku
+// Obsluga uzycia przycisku
 	public void klikniecie() {
 		if (PlayerPrefs.GetInt("osiagniecie_"+id+"_aktywne", 0) == 1) {
 			PlayerPrefs.SetInt("waluta", PlayerPrefs.GetInt("waluta", 0) + int.Parse(dane[2]));

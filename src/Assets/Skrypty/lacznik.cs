@@ -47,11 +47,11 @@ public class lacznik : MonoBehaviour {
 		}
 		
 		if(meta == null) {
-			Vector3 temp = Camera.main.ScreenToWorldPoint(Input.mousePosition) - new Vector3(0, 0, 10);
-			koniec = Vector3.Lerp(koniec, temp, Time.deltaTime * 10);
+			Vector3 kursor = Camera.main.ScreenToWorldPoint(Input.mousePosition) - new Vector3(0, 0, 10);
+			koniec = Vector3.Lerp(koniec, kursor, Time.deltaTime * 10);
 			
-			if((temp - poczatek).magnitude > max_dlugosc) {
-				koniec = poczatek + (temp - poczatek).normalized * max_dlugosc;
+			if((kursor - poczatek).magnitude > max_dlugosc) {
+				koniec = poczatek + (kursor - poczatek).normalized * max_dlugosc;
 			}
 		} else {
 			koniec = meta.position;

@@ -10,42 +10,42 @@ private int wartosc;
 
 
 void Awake()
-{	float v = Random.value;
+{	float losowa = Random.value;
 	//WALUTA
-	int i = (int)(Random.value * PlayerPrefs.GetInt("bonus_szczescie", 0) + 1.5f);
-	if (v <= 0.33333334f)
+	int mnoznik = (int)(Random.value * PlayerPrefs.GetInt("bonus_szczescie", 0) + 1.5f);
+	if (losowa <= 0.33333334f)
 	{
 		typ = "waluta";
-		wartosc = i*250;
+		wartosc = mnoznik*250;
 		PlayerPrefs.SetInt("waluta",PlayerPrefs.GetInt("waluta",0)+wartosc);
 		PlayerPrefs.SetInt("podsumowanie_waluta",PlayerPrefs.GetInt("podsumowanie_waluta",0)+wartosc);
 	}
 	//PUNKTY
-	if (v > 0.33333334f && v <= 0.8f)
+	if (losowa > 0.33333334f && losowa <= 0.8f)
 	{
 		typ = "punkty";
-		wartosc = i*10000;
+		wartosc = mnoznik*10000;
 		PlayerPrefs.SetInt("podsumowanie_punkty",PlayerPrefs.GetInt("podsumowanie_punkty",0)+wartosc);
 	}
 	//BOMBY
-	if (v > 0.8f && v <= 0.8666667f)
+	if (losowa > 0.8f && losowa <= 0.8666667f)
 	{
 		typ = "bomby";
-		wartosc =  i/3 + 1;
+		wartosc =  mnoznik/3 + 1;
 		PlayerPrefs.SetInt("dodatek_bomby_ilosc",PlayerPrefs.GetInt("dodatek_bomby_ilosc",0)+wartosc);
 	}
 	//lacznik
-	if (v > 0.866666675f && v <= 0.93333334f)
+	if (losowa > 0.866666675f && losowa <= 0.93333334f)
 	{
 		typ = "lacznik";
-		wartosc = i/3 + 1;
+		wartosc = mnoznik/3 + 1;
 		PlayerPrefs.SetInt("dodatek_lacznik_ilosc",PlayerPrefs.GetInt("dodatek_lacznik_ilosc",0)+wartosc);
 	}
 	//MNOZNIK
-	if (v > 0.93333334f)
+	if (losowa > 0.93333334f)
 	{
 		typ = "mnoznik";
-		wartosc = i/4 + 1;
+		wartosc = mnoznik/4 + 1;
 		PlayerPrefs.SetInt("dodatek_mnoznik_ilosc",PlayerPrefs.GetInt("dodatek_mnoznik_ilosc",0)+wartosc);
 	}
 	if(typ =="bomby" || typ == "lacznik" || typ == "mnoznik")

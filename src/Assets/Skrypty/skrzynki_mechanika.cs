@@ -110,10 +110,10 @@ private void przydziel_nagrody()
 {int il = (Random.value*2.5f <= PlayerPrefs.GetInt("bonus_szczescie",0))? 3 : 2;
 while(il>=1)//2 za normal, 3 za lucky
 {
-	int rng = (int)(Random.value*6);
-	if(!tablica[rng].nagroda)
+	int numer = (int)(Random.value*6);
+	if(!tablica[numer].nagroda)
 	{
-		tablica[rng].nagroda = true;
+		tablica[numer].nagroda = true;
 		il --;
 	}
 }

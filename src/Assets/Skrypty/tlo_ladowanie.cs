@@ -12,8 +12,8 @@ void Start()
 }
 public void aktualizuj()
 {
-int rng = PlayerPrefs.GetInt("tlo_aktywny",0);
-tlo_tyl.renderer.material = Resources.Load("tlo/"+rng) as Material;
-slonce.transform.position = slonce_pozycje[rng]-Vector3.forward*3;
+int aktywne_tlo = PlayerPrefs.GetInt("tlo_aktywny",0);
+tlo_tyl.renderer.material = Resources.Load("tlo/"+aktywne_tlo) as Material;
+slonce.transform.position = slonce_pozycje[aktywne_tlo]-Vector3.forward*3;
 }
 }

@@ -3,10 +3,10 @@ using UnityEngine;
 public class osiagniecie_pobicie : MonoBehaviour {
 	
 	void Awake () {
-		int punkty_tej = PlayerPrefs.GetInt("podsumowanie_punkty", 0);
-		int punkty_inna = PlayerPrefs.GetInt("statystyka_rekord", 0);
+		int punkty = PlayerPrefs.GetInt("podsumowanie_punkty", 0);
+		int rekord = PlayerPrefs.GetInt("statystyka_rekord", 0);
 
-		if(punkty_tej > punkty_inna){
+		if(punkty > rekord){
 			osiagniecie_zarzadzaj zarzadzanie = new osiagniecie_zarzadzaj ();
 			zarzadzanie.dodaj_postep ("pobicie10", 1/10f);
 			zarzadzanie.dodaj_postep ("pobicie25", 1/25f);
