@@ -27,12 +27,12 @@ public class sklep_menu : MonoBehaviour {
 		podmenu.transform.localPosition = new Vector3(-13, 0, 1);
 		lista.pozycja = 0;
 		lista.enabled = true;
-		podmenu.AddComponent<polozenie>().animuj(Vector3.zero, 0.5f, true);
+		podmenu.AddComponent<polozenie>().animuj(Vector3.zero, czas_animacji, true);
 	}
 	
 // Animacja wyjsca z menu
 	public void wyjscie() {
-		transform.parent.gameObject.AddComponent<polozenie>().animuj(-Vector3.zero, 0.5f, true);
+		transform.parent.gameObject.AddComponent<polozenie>().animuj(-Vector3.zero, czas_animacji, true);
 		lista.enabled = false;
 		podmenu.AddComponent<polozenie>().animuj(lista.transform.localPosition-Vector3.right*13, czas_animacji, true);
 	}

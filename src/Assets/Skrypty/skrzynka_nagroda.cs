@@ -13,7 +13,7 @@ void Awake()
 {	float losowa = Random.value;
 	//WALUTA
 	int mnoznik = (int)(Random.value * PlayerPrefs.GetInt("bonus_szczescie", 0) + 1.5f);
-	if (losowa <= 0.33333334f)
+	if (losowa <= 1f/3)
 	{
 		typ = "waluta";
 		wartosc = mnoznik*250;
@@ -21,28 +21,28 @@ void Awake()
 		PlayerPrefs.SetInt("podsumowanie_waluta",PlayerPrefs.GetInt("podsumowanie_waluta",0)+wartosc);
 	}
 	//PUNKTY
-	if (losowa > 0.33333334f && losowa <= 0.8f)
+	if (losowa > 1f/3 && losowa <= 0.8f)
 	{
 		typ = "punkty";
 		wartosc = mnoznik*10000;
 		PlayerPrefs.SetInt("podsumowanie_punkty",PlayerPrefs.GetInt("podsumowanie_punkty",0)+wartosc);
 	}
 	//BOMBY
-	if (losowa > 0.8f && losowa <= 0.8666667f)
+	if (losowa > 0.8f && losowa <= 13f/15)
 	{
 		typ = "bomby";
 		wartosc =  mnoznik/3 + 1;
 		PlayerPrefs.SetInt("dodatek_bomby_ilosc",PlayerPrefs.GetInt("dodatek_bomby_ilosc",0)+wartosc);
 	}
 	//lacznik
-	if (losowa > 0.866666675f && losowa <= 0.93333334f)
+	if (losowa > 13f/15 && losowa <= 14f/15)
 	{
 		typ = "lacznik";
 		wartosc = mnoznik/3 + 1;
 		PlayerPrefs.SetInt("dodatek_lacznik_ilosc",PlayerPrefs.GetInt("dodatek_lacznik_ilosc",0)+wartosc);
 	}
 	//MNOZNIK
-	if (losowa > 0.93333334f)
+	if (losowa > 14f/15)
 	{
 		typ = "mnoznik";
 		wartosc = mnoznik/4 + 1;
