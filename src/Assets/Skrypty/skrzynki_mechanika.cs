@@ -55,13 +55,6 @@ public void otwieranie(skrzynka s)
 	PlayerPrefs.SetInt("waluta",PlayerPrefs.GetInt("waluta",0)-cena_klucza);
 	
 	}
-	if(pasek_kluczy.ilosc_kluczy_pozostalych==0 && PlayerPrefs.GetInt("waluta",0)>=cena_klucza)
-	{
-		//przesun komunikaty w srodek
-		komunikat1.AddComponent<polozenie>().animuj(-Vector3.left*13,0.5f,true);
-		komunikat2.AddComponent<polozenie>().animuj(Vector3.zero,0.5f,true);
-		pasek_kluczy.ilosc_kluczy_pozostalych = -1;
-	}
 	//jesli nie macie nic
 	if(pasek_kluczy.ilosc_kluczy_pozostalych<=0)
 	{
